@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.Marshalling;
 using QuareFen.ComInterop;
 using Xunit;
 
@@ -10,6 +12,33 @@ public class ComReleaseHandleTests
         public int DisposeCount { get; private set; }
 
         public void Dispose() => DisposeCount++;
+    }
+
+    private static int ReferenceCount(nint pointer)
+    {
+        Marshal.AddRef(pointer);
+        return Marshal.Release(pointer);
+    }
+
+    [Fact]
+    public void Dispose_GivesAComObjectItsFinalRelease()
+    {
+        var comWrappers = new StrategyBasedComWrappers();
+        nint pointer = comWrappers.GetOrCreateComInterfaceForObject(new Adder(), CreateComInterfaceFlags.None);
+        try
+        {
+            object wrapper = comWrappers.GetOrCreateObjectForComInstance(pointer, CreateObjectFlags.UniqueInstance);
+            int held = ReferenceCount(pointer);
+
+            ComReleaseHandle.Create(wrapper).Dispose();
+
+            Assert.True(ReferenceCount(pointer) < held);
+            GC.KeepAlive(wrapper);
+        }
+        finally
+        {
+            Marshal.Release(pointer);
+        }
     }
 
     [Fact]
