@@ -235,14 +235,21 @@ HRESULT CoRevokeClassObject(uint32_t dwRegister)
     return S_OK;
 }
 
+/* The proxy/stub route of an IID, or NULL. Call with table_lock held. */
+static RouteEntry *find_route(const GUID *riid)
+{
+    RouteEntry *route = routes;
+    while (route != NULL && !guid_equal(&route->iid, riid))
+        route = route->next;
+    return route;
+}
+
 HRESULT CoRegisterPSClsid(const GUID *riid, const GUID *rclsid)
 {
     if (riid == NULL || rclsid == NULL)
         return E_INVALIDARG;
     pthread_mutex_lock(&table_lock);
-    RouteEntry *route = routes;
-    while (route != NULL && !guid_equal(&route->iid, riid))
-        route = route->next;
+    RouteEntry *route = find_route(riid);
     if (route == NULL && (route = malloc(sizeof(RouteEntry))) != NULL) {
         route->iid = *riid;
         route->next = routes;
@@ -259,9 +266,7 @@ HRESULT CoRegisterPSClsid(const GUID *riid, const GUID *rclsid)
 static HRESULT check_proxy_stub(const GUID *riid)
 {
     pthread_mutex_lock(&table_lock);
-    RouteEntry *route = routes;
-    while (route != NULL && !guid_equal(&route->iid, riid))
-        route = route->next;
+    RouteEntry *route = find_route(riid);
     ClassEntry *entry = class_objects;
     while (route != NULL && entry != NULL && !guid_equal(&entry->clsid, &route->clsid))
         entry = entry->next;
