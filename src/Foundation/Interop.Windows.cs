@@ -293,7 +293,7 @@ namespace QuareFen.ComInterop
                     throw new InvalidOperationException(
                         $"CoUnmarshalInterface for {interfaceId:B} returned S_OK but a null pointer.");
 
-                return comWrappers.GetOrCreateObjectForComInstance((nint)unmarshaled, CreateObjectFlags.None) as T
+                return comWrappers.GetOrCreateObjectForComInstance((nint)unmarshaled, CreateObjectFlags.UniqueInstance) as T
                     ?? throw new InvalidOperationException(
                         $"The marshaled pointer for {interfaceId:B} does not expose '{typeof(T).Name}' (QueryInterface failed). "
                         + "Check that the published object is COM-exposed ([GeneratedComClass]), that InProcessProxyStubRegistrar.Register() "

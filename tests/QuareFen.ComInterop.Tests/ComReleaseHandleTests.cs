@@ -21,19 +21,20 @@ public class ComReleaseHandleTests
     }
 
     [Fact]
-    public void Dispose_GivesAComObjectItsFinalRelease()
+    public void Dispose_GivesAConsumedObjectItsFinalRelease()
     {
-        var comWrappers = new StrategyBasedComWrappers();
-        nint pointer = comWrappers.GetOrCreateComInterfaceForObject(new Adder(), CreateComInterfaceFlags.None);
+        InProcessProxyStubRegistrar.Register();
+        using MarshaledInterface published = MarshaledInterface.Publish(Adder.Iid, new Adder());
+        IAdder consumed = MarshaledInterface.Consume<IAdder>(Adder.Iid, published.Packet);
+        published.MarkConsumed();
+        Assert.True(ComWrappers.TryGetComInstance(consumed, out nint pointer));
         try
         {
-            object wrapper = comWrappers.GetOrCreateObjectForComInstance(pointer, CreateObjectFlags.UniqueInstance);
             int held = ReferenceCount(pointer);
 
-            ComReleaseHandle.Create(wrapper).Dispose();
+            ComReleaseHandle.Create(consumed).Dispose();
 
             Assert.True(ReferenceCount(pointer) < held);
-            GC.KeepAlive(wrapper);
         }
         finally
         {
