@@ -22,8 +22,7 @@ public class ComReleaseHandleTests
     [Fact]
     public void Dispose_GivesAConsumedObjectItsFinalRelease()
     {
-        InProcessProxyStubRegistrar.Register();
-        using MarshaledInterface published = MarshaledInterface.Publish(Adder.Iid, new Adder());
+        using MarshaledInterface published = MarshaledInterfaceTests.PublishAdder();
         IAdder consumed = MarshaledInterface.Consume<IAdder>(Adder.Iid, published.Packet);
         published.MarkConsumed();
         Assert.True(ComWrappers.TryGetComInstance(consumed, out nint pointer));

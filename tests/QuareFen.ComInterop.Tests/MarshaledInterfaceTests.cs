@@ -5,7 +5,7 @@ namespace QuareFen.ComInterop.Tests;
 
 public class MarshaledInterfaceTests
 {
-    private static MarshaledInterface PublishAdder()
+    internal static MarshaledInterface PublishAdder()
     {
         InProcessProxyStubRegistrar.Register();
         return MarshaledInterface.Publish(Adder.Iid, new Adder());
