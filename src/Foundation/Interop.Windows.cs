@@ -284,11 +284,11 @@ namespace QuareFen.ComInterop
             {
                 hGlobal = CopyToHGlobal(packet);
                 HRESULT hr = CreateStreamOnHGlobal(hGlobal, fDeleteOnRelease: true, &stream);
-                Marshal.ThrowExceptionForHR((int)hr);
+                Marshal.ThrowExceptionForHR(hr);
 
                 hr = CoUnmarshalInterface(stream, interfaceId, out unmarshaled);
                 if (hr.Failed)
-                    throw DescribeConsumeFailure((int)hr, interfaceId);
+                    throw DescribeConsumeFailure(hr, interfaceId);
                 if (unmarshaled is null)
                     throw new InvalidOperationException(
                         $"CoUnmarshalInterface for {interfaceId:B} returned S_OK but a null pointer.");
@@ -340,11 +340,11 @@ namespace QuareFen.ComInterop
             {
                 hGlobal = CopyToHGlobal(packet);
                 HRESULT hr = CreateStreamOnHGlobal(hGlobal, fDeleteOnRelease: true, &stream);
-                Marshal.ThrowExceptionForHR((int)hr);
+                Marshal.ThrowExceptionForHR(hr);
 
                 hr = CoReleaseMarshalData(stream);
-                if (hr.Failed && !IsNothingLeftToRelease((int)hr))
-                    Marshal.ThrowExceptionForHR((int)hr);
+                if (hr.Failed && !IsNothingLeftToRelease(hr))
+                    Marshal.ThrowExceptionForHR(hr);
             }
             finally
             {
@@ -492,8 +492,7 @@ namespace QuareFen.ComInterop
                 // The proxy/stub class is identified by the first proxied IID; its IPSFactoryBuffer is
                 // taken directly from the proxy/stub DLL's DllGetClassObject.
                 Guid proxyStubClsid = ProxiedInterfaceIids[0];
-                Guid factoryIid = IID_IPSFactoryBuffer;
-                int hr = Native.DllGetClassObject(in proxyStubClsid, in factoryIid, out nint factoryPtr);
+                int hr = Native.DllGetClassObject(in proxyStubClsid, in IID_IPSFactoryBuffer, out nint factoryPtr);
                 if (hr < 0)
                 {
                     throw new InvalidOperationException(
