@@ -264,12 +264,9 @@ internal static class PInvoke
     internal static unsafe global::Windows.Win32.Foundation.HRESULT CoCreateInstance<T>(in global::System.Guid rclsid, global::Windows.Win32.System.Com.IUnknown* pUnkOuter, global::Windows.Win32.System.Com.CLSCTX dwClsContext, out T* ppv)
         where T : unmanaged
     {
-        ref readonly var __rclsid_local = ref rclsid;
-        var __pUnkOuter_local = pUnkOuter;
-        var __dwClsContext_local = dwClsContext;
         void* __ppv_local;
         var __guid_riid = typeof(T).GUID;
-        global::Windows.Win32.Foundation.HRESULT __result = CoCreateInstance(in __rclsid_local, __pUnkOuter_local, __dwClsContext_local, in __guid_riid, out __ppv_local);
+        global::Windows.Win32.Foundation.HRESULT __result = CoCreateInstance(in rclsid, pUnkOuter, dwClsContext, in __guid_riid, out __ppv_local);
         // ppv is copied whatever the result and must not be used on failure; on success the caller
         // owns one reference.
         ppv = (T*)__ppv_local;
